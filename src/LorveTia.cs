@@ -8,7 +8,6 @@ using JetBrains.Annotations;
 using ItemManager;
 using LorveTia.Functions.UI;
 using UnityEngine;
-using PieceManager;
 
 namespace LorveTia
 {
@@ -55,7 +54,6 @@ namespace LorveTia
     [BepInDependency("com.maxsch.valheim.Dvergr", BepInDependency.DependencyFlags.SoftDependency)]
     [BepInDependency("redseiko.valheim.fishing", BepInDependency.DependencyFlags.SoftDependency)]
 
-    [BepInPlugin(PluginGUID, ModName, ModVersion)]
     public partial class Plugin : BaseUnityPlugin
     {
         // Mod Information
@@ -86,7 +84,6 @@ namespace LorveTia
         public static GameObject _fxDeath;
         
         // Buff Configs
-        public static ConfigEntry<Toggle> _serverConfigLocked;
         public static ConfigEntry<int> _randomOffset;
         
         public static ConfigEntry<int> _brownHareHP;
@@ -114,36 +111,11 @@ namespace LorveTia
         public static ConfigEntry<int> _nativeHareDropCap;
         public static ConfigEntry<int> _nativeHareDropChance;
         
-        public static ConfigEntry<float> _dropChance;
-        public static ConfigEntry<float> _dropBonus;
-        
         public static ConfigEntry<int> _modEnabled;
         
         // Supported Mods
         public static bool HasFishing;
         public static bool HasDvergr;
-
-        /// <summary>
-        /// The order matters. Configs are bound first, then the asset bundle is loaded, and only
-        /// then are prefabs and items registered.
-        /// </summary>
-        public void Awake()
-        {
-            BindConfigs();
-            // This must run before Configure, because every registration step reads
-            // Plugin._haresBundle.
-            Assets.Load();
-            Configure();
-        }
-
-        private void Configure()
-        {
-            // Prefabs are registered before creatures and items, so the effect prefabs are already
-            // stored in the static fields by the time those steps run.
-            RegisterPrefabs.Init();
-            CreatureSetup.Init();
-            ItemSetup.Init();
-        }
 
         private void BindConfigs()
         {
@@ -205,9 +177,6 @@ namespace LorveTia
             // by the hare sections.
             _dropChance = config("06 - Armor", "Hunters Instinct Chance", 10f,
                 "Chance for drops to be doubled.");
-            // With the default of 2.5, a strength of 4 gives a bonus of 10.
-            _dropBonus = config("06 - Armor", "Hunters Instinct Bonus per str", 2.5f,
-                "Bonus given per point of strength (requires upgrade to unlock)");
         }
     }
     #endregion

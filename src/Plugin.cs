@@ -9,13 +9,12 @@ using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Paths = BepInEx.Paths;
-using LorveTia.Utils;
 using static UnityEngine.Debug;
 
 namespace LorveTia
 {
     [BepInPlugin(modGUID, modName, modVersion)]
-    public class Plugin : BaseUnityPlugin
+    public partial class Plugin : BaseUnityPlugin
     {
         #region ModInformation
         // Mod Information
@@ -53,23 +52,28 @@ namespace LorveTia
         public static Plugin _instance;
         #endregion
 
-        public ConfigEntry<T> config<T>(string group, string name, T value, ConfigDescription description, bool synchronizedSetting = true)
+        public ConfigEntry<T> config<T>(string group, string name, T value, ConfigDescription description, bool synced = true)
         {
             // The description gets a suffix saying whether the value follows the server, so the
             // file shows which entries a client can change on its own.
             ConfigDescription extendedDescription =
                 new ConfigDescription(
                     description.Description +
-                    (synchronizedSetting ? " [Synced with Server]" : " [Not Synced with Server]"),
+                    (synced ? " [Synced with Server]" : " [Not Synced with Server]"),
                     description.AcceptableValues, description.Tags);
             ConfigEntry<T> configEntry = base.Config.Bind(group, name, value, extendedDescription);
 
             // Every entry is registered with ServerSync, even unsynced ones; the flag decides
             // whether the server value overrides the local one.
             SyncedConfigEntry<T> syncedConfigEntry = _configSync.AddConfigEntry(configEntry);
-            syncedConfigEntry.SynchronizedConfig = synchronizedSetting;
+            syncedConfigEntry.SynchronizedConfig = synced;
 
             return configEntry;
+        }
+
+        public ConfigEntry<T> config<T>(string group, string name, T value, string description, bool synced = true)
+        {
+            return config(group, name, value, new ConfigDescription(description), synced);
         }
 
 

@@ -1,5 +1,3 @@
-using PieceManager;
-
 namespace LorveTia.Functions
 {
     // This script adds the armor that is created from the hares

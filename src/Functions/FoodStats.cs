@@ -1,5 +1,4 @@
 using LorveTia.Functions;
-using LorveTia.Utils;
 
 namespace LorveTia.Functions
 {

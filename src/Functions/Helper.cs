@@ -130,7 +130,7 @@ namespace LorveTia.Functions
             }
         }
 
-        public static void AddClonedObject(this ZNetScene zNetScene, GameObject gameObject, bool overWrite = true)
+        public static void AddClonedObject(ZNetScene zNetScene, GameObject gameObject, bool overWrite = true)
         {
             // The lookup is by name, so a clone must be renamed to its final name before it is
             // added.

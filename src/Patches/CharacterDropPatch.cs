@@ -100,7 +100,7 @@ namespace LorveTia.Patches
 
                     if (localPlayer.GetSEMan().HaveStatusEffect("Hunters Instinct"))
                     {
-                        var SE_HuntersInstinct = localPlayer.GetSEMan().GetStatusEffect("Hunters Instinct".GetStableHashCode()) as SE_HuntersInstinct;
+                        var SE_HuntersInstinct = localPlayer.GetSEMan().GetStatusEffect("Hunters Instinct".GetStableHashCode()) as Functions.SE_HuntersInstinct;
                         var result = new System.Random();
                         // Next(1, 100) yields 1 to 99, so a 20 percent setting succeeds on rolls 1
                         // to 20.
