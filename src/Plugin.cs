@@ -50,6 +50,7 @@ namespace LorveTia
         public static Action _onZNetSceneAwake;
 
         public static Plugin _instance;
+        private FileSystemWatcher _configWatcher;
         #endregion
 
         public ConfigEntry<T> config<T>(string group, string name, T value, ConfigDescription description, bool synced = true)
@@ -81,7 +82,8 @@ namespace LorveTia
         {
             // Watches only this mod's file name in the config folder, so edits to other configs do
             // not trigger a reload.
-            FileSystemWatcher FileSystemWatcher = new FileSystemWatcher(Paths.ConfigPath, configFileName);
+            // Kept in a field: a watcher that nothing holds is collected and stops raising events.
+            FileSystemWatcher FileSystemWatcher = _configWatcher = new FileSystemWatcher(Paths.ConfigPath, configFileName);
             FileSystemWatcher.Changed += OnConfigChanged;
             FileSystemWatcher.Created += OnConfigChanged;
             FileSystemWatcher.Renamed += OnConfigChanged;
