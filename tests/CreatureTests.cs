@@ -2,25 +2,15 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
 namespace LorveTia.Tests
 {
     [Collection("Host")]
-    public sealed class CreatureTests : IDisposable
+    public sealed class CreatureTests : WorldTest
     {
-        private readonly List<GameObject> created = new List<GameObject>();
-
-        public void Dispose()
-        {
-            created.ForEach(Object.Destroy);
-            Player.m_localPlayer = null;
-        }
-
         private Tameable Tamed<T>(string name, bool tamed = true) where T : Character
         {
-            GameObject gameObject = Host.Creature<T>(name);
-            created.Add(gameObject);
+            GameObject gameObject = Creature<T>(name);
             gameObject.GetComponent<Character>().SetTamed(tamed);
             return gameObject.AddComponent<Tameable>();
         }
@@ -66,9 +56,9 @@ namespace LorveTia.Tests
             }
 
             Assert.False(AlertedAfterAStep());
-            created.Add(Host.Creature<Player>("far", new Vector3(500f, 0f, 0f)));
+            Creature<Player>("far", new Vector3(500f, 0f, 0f));
             Assert.False(AlertedAfterAStep());
-            created.Add(Host.Creature<Player>("near", new Vector3(10f, 0f, 0f)));
+            Creature<Player>("near", new Vector3(10f, 0f, 0f));
             Assert.True(AlertedAfterAStep());
         }
     }

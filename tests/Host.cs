@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BepInEx;
 using BepInEx.Bootstrap;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -43,13 +45,26 @@ namespace LorveTia.Tests
             File.WriteAllText(ConfigFile + ".tmp", text[..line] + $"{key} = {value}" + text[end..]);
             File.Move(ConfigFile + ".tmp", ConfigFile, true);
         }
+    }
 
-        public static GameObject Creature<T>(string name, Vector3 position = default) where T : Character
+    /// <summary>A test that makes creatures in the world; they are destroyed after it.</summary>
+    public abstract class WorldTest : IDisposable
+    {
+        private readonly List<GameObject> created = new List<GameObject>();
+
+        protected GameObject Creature<T>(string name, Vector3 position = default) where T : Character
         {
             GameObject gameObject = new GameObject(name);
+            created.Add(gameObject);
             gameObject.transform.position = position;
             gameObject.AddComponent<T>().m_name = name;
             return gameObject;
+        }
+
+        public void Dispose()
+        {
+            created.ForEach(Object.Destroy);
+            Player.m_localPlayer = null;
         }
     }
 

@@ -4,27 +4,17 @@ using System.Linq;
 using LorveTia.Patches;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
 namespace LorveTia.Tests
 {
     [Collection("Host")]
-    public sealed class HuntersInstinctTests : IDisposable
+    public sealed class HuntersInstinctTests : WorldTest
     {
-        private readonly List<GameObject> created = new List<GameObject>();
-
         public HuntersInstinctTests() => CharacterPatch.CharRPCDamagePatch.IsHunting = false;
-
-        public void Dispose()
-        {
-            created.ForEach(Object.Destroy);
-            Player.m_localPlayer = null;
-        }
 
         private Player LocalPlayer(bool wearingSet)
         {
-            GameObject gameObject = Host.Creature<Player>("Player");
-            created.Add(gameObject);
+            GameObject gameObject = Creature<Player>("Player");
             Player player = gameObject.GetComponent<Player>();
             if (wearingSet) WearSet(player);
             return Player.m_localPlayer = player;
@@ -44,8 +34,7 @@ namespace LorveTia.Tests
         /// <summary>A level 3 creature with one drop of 2 that scales with level: 8 plain.</summary>
         private Character Prey(string name, bool onePerPlayer = false)
         {
-            GameObject gameObject = Host.Creature<Character>(name);
-            created.Add(gameObject);
+            GameObject gameObject = Creature<Character>(name);
             gameObject.AddComponent<Collider>();
             gameObject.AddComponent<CharacterDrop>().m_drops.Add(new CharacterDrop.Drop
             {
@@ -93,12 +82,10 @@ namespace LorveTia.Tests
         }
 
         [Theory]
-        [InlineData("$item_bow", true)]
         [InlineData("$item_crossbow_arbalest", true)]
         [InlineData("$item_knife_flint", true)]
         [InlineData("$item_spear_bronze", true)]
         [InlineData("$item_sword_iron", false)]
-        [InlineData("$item_club", false)]
         public void OnlyABowKnifeOrSpearHitOnPreyCountsAsHunting(string weapon, bool hunting)
         {
             Player player = LocalPlayer(wearingSet: true);

@@ -36,6 +36,8 @@ namespace LorveTia.Tests
         [Fact]
         public void AChangeWhileTheFileIsAbsentIsIgnored()
         {
+            // Lets the events of earlier writes to the file settle first.
+            Thread.Sleep(1000);
             TextWriter console = Console.Out;
             StringWriter log = new StringWriter();
             Console.SetOut(log);
