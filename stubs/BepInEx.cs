@@ -26,13 +26,11 @@ namespace BepInEx
     {
         public string GUID { get; }
         public string Name { get; }
-        public Version Version { get; }
 
         public BepInPlugin(string GUID, string Name, string Version)
         {
             this.GUID = GUID;
             this.Name = Name;
-            this.Version = new Version(Version);
         }
     }
 
@@ -223,11 +221,8 @@ namespace BepInEx.Configuration
         internal ConfigEntry(ConfigFile configFile, ConfigDefinition definition, T defaultValue, ConfigDescription description)
             : base(configFile, definition, typeof(T), description)
         {
-            DefaultValue = defaultValue;
             _value = Clamp(defaultValue);
         }
-
-        public T DefaultValue { get; }
 
         /// <summary>Kept in the acceptable range; a change raises SettingChanged.</summary>
         public T Value

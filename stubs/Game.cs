@@ -148,7 +148,6 @@ public class Character : MonoBehaviour, IDestructible
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void RPC_Damage(long sender, HitData hit) => m_damageTaken += hit.m_damage;
 
-    public float GetHealth() => m_health - m_damageTaken;
     public virtual bool IsPlayer() => false;
     public bool IsBoss() => m_boss;
     public bool IsTamed() => m_tamed;

@@ -8,10 +8,7 @@ namespace ServerSync
 {
     public class SyncedConfigEntry<T>
     {
-        public ConfigEntry<T> SourceConfig { get; }
         public bool SynchronizedConfig { get; set; } = true;
-
-        public SyncedConfigEntry(ConfigEntry<T> sourceConfig) => SourceConfig = sourceConfig;
     }
 
     public class ConfigSync
@@ -29,7 +26,7 @@ namespace ServerSync
         public SyncedConfigEntry<T> AddConfigEntry<T>(ConfigEntry<T> configEntry)
         {
             Entries.Add(configEntry);
-            return new SyncedConfigEntry<T>(configEntry);
+            return new SyncedConfigEntry<T>();
         }
 
         public void AddLockingConfigEntry<T>(ConfigEntry<T> lockingConfig) => LockingConfig = lockingConfig;

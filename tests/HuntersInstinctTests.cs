@@ -72,11 +72,11 @@ namespace LorveTia.Tests
             Projectile projectile = new GameObject("arrow").AddComponent<Projectile>();
             projectile.m_owner = player;
             projectile.m_skill = Skills.SkillType.Clubs;
-            projectile.OnHit(boar.GetComponent<Collider>(), Vector3.zero, false, Vector3.zero);
+            projectile.OnHit(boar.GetComponent<Collider>(), default, false, default);
             Assert.False(CharacterPatch.CharRPCDamagePatch.IsHunting);
 
             projectile.m_skill = Skills.SkillType.Spears;
-            projectile.OnHit(boar.GetComponent<Collider>(), Vector3.zero, false, Vector3.zero);
+            projectile.OnHit(boar.GetComponent<Collider>(), default, false, default);
             Assert.True(CharacterPatch.CharRPCDamagePatch.IsHunting);
             Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(boar));
         }

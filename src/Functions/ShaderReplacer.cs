@@ -14,7 +14,7 @@ namespace LorveTia.Functions
             {
                 foreach (Material material in renderer.sharedMaterials)
                 {
-                    Shader shader = material ? Shader.Find(material.shader.name) : null;
+                    Shader shader = Shader.Find(material.shader.name);
                     if (shader != null)
                     {
                         material.shader = shader;
