@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading.Tasks;
 using LorveTia.Functions;
 using UnityEngine;
 using Xunit;
@@ -83,6 +85,10 @@ namespace LorveTia.Tests
 
             int components = hare.GetComponentsInChildren<Component>().Length;
             HareSetup.Init();
+            Plugin._onZNetSceneAwake += HareSetup.Init;
+            bool ran = Task.Run(Helper.RunZNetSceneAwakeInvoker).Wait(TimeSpan.FromSeconds(10));
+            Plugin._onZNetSceneAwake -= HareSetup.Init;
+            Assert.True(ran, "a handler subscribed twice must not stall the invoker");
             Assert.Equal(components, hare.GetComponentsInChildren<Component>().Length);
             Assert.Same(procreation, hare.GetComponent<Procreation>());
         }

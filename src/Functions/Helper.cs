@@ -20,9 +20,9 @@ namespace LorveTia.Functions
             }
 
             var usedTargets = new List<Delegate>();
-            // Each delegate runs once in subscription order; the outer loop ends after the first
-            // full pass.
-            while (usedTargets.Count < invocationList.Length)
+            // Each delegate runs once in subscription order, a handler subscribed twice only once;
+            // the outer loop ends after the first full pass.
+            while (usedTargets.Count < invocationList.Distinct().Count())
             {
                 foreach (Delegate target in invocationList)
                 {
