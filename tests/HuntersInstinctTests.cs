@@ -45,8 +45,11 @@ namespace LorveTia.Tests
             return character;
         }
 
-        private static int[] Kill(Character prey, int times = 300) => Enumerable.Range(0, times)
-            .Select(_ => prey.GetComponent<CharacterDrop>().GenerateDropList().Single().Value).Distinct().OrderBy(a => a).ToArray();
+        /// <summary>The distinct amounts over many deaths, each after the given hunt.</summary>
+        private static int[] Kill(Character prey, Action hunt = null) => Enumerable.Range(0, 300)
+            .Select(_ => { hunt?.Invoke(); return prey.GetComponent<CharacterDrop>().GenerateDropList().Single().Value; }).Distinct().OrderBy(a => a).ToArray();
+
+        private static void Hunted() => CharacterPatch.CharRPCDamagePatch.IsHunting = true;
 
         private static int Multiplier(Player player) =>
             (int)((Functions.SE_HuntersInstinct)player.GetSEMan().GetStatusEffect("Hunters Instinct".GetStableHashCode())).GetBonus();
@@ -61,7 +64,9 @@ namespace LorveTia.Tests
             deer.Damage(new HitData { m_attacker = player, m_damage = 1f });
 
             Assert.True(CharacterPatch.CharRPCDamagePatch.IsHunting);
-            Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(deer));
+            Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(deer, () => deer.Damage(new HitData { m_attacker = player, m_damage = 1f })));
+            // A hunt counts for one death only: prey that dies later of anything else keeps the game's list.
+            Assert.Equal(new[] { 8 }, Kill(Prey("$enemy_boar")));
         }
 
         [Fact]
@@ -78,7 +83,7 @@ namespace LorveTia.Tests
             projectile.m_skill = Skills.SkillType.Spears;
             projectile.OnHit(boar.GetComponent<Collider>(), default, false, default);
             Assert.True(CharacterPatch.CharRPCDamagePatch.IsHunting);
-            Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(boar));
+            Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(boar, () => projectile.OnHit(boar.GetComponent<Collider>(), default, false, default)));
         }
 
         [Theory]
@@ -114,11 +119,10 @@ namespace LorveTia.Tests
             Character chicken = Prey("$enemy_chicken");
             chicken.Damage(new HitData { m_attacker = player });
             Assert.False(CharacterPatch.CharRPCDamagePatch.IsHunting);
-            CharacterPatch.CharRPCDamagePatch.IsHunting = true;
-            Assert.Equal(new[] { 8 }, Kill(chicken));
+            Assert.Equal(new[] { 8 }, Kill(chicken, Hunted));
 
             LocalPlayer(wearingSet: true);
-            Assert.Equal(new[] { 8 }, Kill(Prey("$enemy_greydwarf")));
+            Assert.Equal(new[] { 8 }, Kill(Prey("$enemy_greydwarf"), Hunted));
         }
 
         [Fact]
@@ -128,8 +132,7 @@ namespace LorveTia.Tests
             Player player = LocalPlayer(wearingSet: true);
             LocalPlayer(wearingSet: false);
             Player.m_localPlayer = player;
-            CharacterPatch.CharRPCDamagePatch.IsHunting = true;
-            Assert.Equal(new[] { 2, 2 * Multiplier(player) }, Kill(Prey("$enemy_deer", onePerPlayer: true)));
+            Assert.Equal(new[] { 2, 2 * Multiplier(player) }, Kill(Prey("$enemy_deer", onePerPlayer: true), Hunted));
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace LorveTia.Patches
                 ref List<KeyValuePair<GameObject, int>> __result)
             {
                 // IsHunting is set by the damage and projectile patches when a hunting weapon hits
-                // prey.
+                // prey, and the next prey's death uses it up.
                 if (CharacterPatch.CharRPCDamagePatch.IsHunting == false || (bool)(Object)__instance.m_character == false)
                 {
                     return;
@@ -35,6 +35,8 @@ namespace LorveTia.Patches
                 {
                     return;
                 }
+
+                CharacterPatch.CharRPCDamagePatch.IsHunting = false;
 
                 var localPlayer = Player.m_localPlayer;
 

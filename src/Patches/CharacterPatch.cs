@@ -82,14 +82,15 @@ namespace LorveTia.Patches
         public static class CharRPCDamagePatch
         {
             /// <summary>
-            /// A static flag shared by every character; once set it stays true.
+            /// A static flag shared by every character; it stays true until the next prey dies.
             /// </summary>
             public static bool IsHunting = false;
 
             public static void Prefix(Character __instance, HitData hit)
             {
-                // Counts only hits from a player holding a bow, knife or spear on prey.
-                if (hit.GetAttacker() is Player player && player.GetCurrentWeapon() != null && IsUsingHuntingWeapon(player) && IsPrey(__instance))
+                // Counts only hits from the local player, whose effect the drop patch checks,
+                // holding a bow, knife or spear on prey.
+                if (hit.GetAttacker() is Player player && player == Player.m_localPlayer && player.GetCurrentWeapon() != null && IsUsingHuntingWeapon(player) && IsPrey(__instance))
                 {
                     if (player.GetSEMan().HaveStatusEffect("Hunters Instinct"))
                     {
