@@ -103,10 +103,9 @@ namespace LorveTia.Patches
                     if (localPlayer.GetSEMan().HaveStatusEffect("Hunters Instinct"))
                     {
                         var SE_HuntersInstinct = localPlayer.GetSEMan().GetStatusEffect("Hunters Instinct".GetStableHashCode()) as Functions.SE_HuntersInstinct;
-                        var result = new System.Random();
-                        // Next(1, 100) yields 1 to 99, so a 20 percent setting succeeds on rolls 1
+                        // Range(1, 100) yields 1 to 99, so a 20 percent setting succeeds on rolls 1
                         // to 20.
-                        var chances = result.Next(1, 100);
+                        var chances = UnityEngine.Random.Range(1, 100);
 
                         Debug.Log("Random Chance: " + chances);
 
