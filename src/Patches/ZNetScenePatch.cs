@@ -35,14 +35,16 @@ namespace LorveTia.Patches
             CookingStation cookingstation = __instance.GetPrefab("piece_cookingstation")
                 .GetComponent<CookingStation>();
 
-            // Runs on every ZNetScene Awake and adds the conversion to the shared station prefab
-            // each time.
-            cookingstation.m_conversion.Add(new CookingStation.ItemConversion
+            // Runs on every ZNetScene Awake; the shared station prefab gets the conversion once.
+            if (!cookingstation.m_conversion.Exists(c => c.m_from == PrefabSetup._rawHareMeat.GetComponent<ItemDrop>()))
             {
-                m_cookTime = 25.0f,
-                m_from = PrefabSetup._rawHareMeat.GetComponent<ItemDrop>(),
-                m_to = PrefabSetup._cookedHareMeat.GetComponent<ItemDrop>()
-            });
+                cookingstation.m_conversion.Add(new CookingStation.ItemConversion
+                {
+                    m_cookTime = 25.0f,
+                    m_from = PrefabSetup._rawHareMeat.GetComponent<ItemDrop>(),
+                    m_to = PrefabSetup._cookedHareMeat.GetComponent<ItemDrop>()
+                });
+            }
 
             #endregion
 
