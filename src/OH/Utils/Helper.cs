@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using LorveTia.OH.Managers;
 using UnityEngine;
@@ -12,7 +13,8 @@ namespace LorveTia.OH.Utils
 
         /// <summary>
         /// Runs each handler subscribed to onZNetSceneAwake once, by reflection, in subscription
-        /// order. The list is captured first, so handlers added during the run are not called.
+        /// order, a handler subscribed twice only once. The list is captured first, so handlers
+        /// added during the run are not called.
         /// </summary>
         public static void RunZNetSceneAwakeInvoker()
         {
@@ -26,7 +28,7 @@ namespace LorveTia.OH.Utils
 
             List<Delegate> finishedInvokes = new List<Delegate>();
 
-            while (finishedInvokes.Count < tmp.Length)
+            while (finishedInvokes.Count < tmp.Distinct().Count())
             {
                 foreach (Delegate action in tmp)
                 {
