@@ -11,7 +11,7 @@ namespace LorveTia.OH.Utils
 			Piece material = new Piece("BOH", "BOH_Cape_Hare");
 			material.Crafting.Set(PieceManager.CraftingTable.None);
 			material.Category.Set(PieceManager.BuildPieceCategory.Misc);
-			SE_HuntersInstinct huntersInstinct = new SE_HuntersInstinct();
+			SE_HuntersInstinct huntersInstinct = ScriptableObject.CreateInstance<SE_HuntersInstinct>();
 			material.Object.GetComponent<ItemDrop>().m_itemData.m_shared.m_equipStatusEffect = huntersInstinct;
 			// The cape and both handlers share this one status effect, so config changes reach the
 			// equipped effect without rebuilding the item.
@@ -23,6 +23,9 @@ namespace LorveTia.OH.Utils
 			{
 				huntersInstinct.SetChance(Plugin.dropChance.Value);
 			};
+			// The handlers fire only on a change, so the starting values are set here.
+			huntersInstinct.SetBonus(Plugin.dropBonus.Value);
+			huntersInstinct.SetChance(Plugin.dropChance.Value);
 		}
 	}
 }
