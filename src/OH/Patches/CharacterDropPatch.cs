@@ -25,7 +25,7 @@ namespace LorveTia.OH.Patches
             private static void Postfix(CharacterDrop __instance, ref List<KeyValuePair<GameObject, int>> __result)
             {
                 // The damage prefix sets IsHunting when a player hits prey with a hunting weapon
-                // while wearing the effect.
+                // while wearing the effect; the next prey's death uses it up.
                 if (!CharacterPatch.CharRPCDamagePatch.IsHunting)
                 {
                     return;
@@ -41,8 +41,10 @@ namespace LorveTia.OH.Patches
                     return;
                 }
 
+                CharacterPatch.CharRPCDamagePatch.IsHunting = false;
+
                 Player player = Player.m_localPlayer;
-                if (!player.GetSEMan().HaveStatusEffect("Hunters Instinct"))
+                if (player == null || !player.GetSEMan().HaveStatusEffect("Hunters Instinct"))
                 {
                     return;
                 }
@@ -85,9 +87,9 @@ namespace LorveTia.OH.Patches
                         {
                             SE_HuntersInstinct huntersInstinct = player.GetSEMan().GetStatusEffect("Hunters Instinct") as SE_HuntersInstinct;
                             // Hunters Instinct proc logic
-                            int random = new System.Random().Next(1, 100);
+                            int random = Random.Range(1, 100);
                             Debug.Log($"Random Chance: {random}");
-                            // Next(1, 100) yields 1 to 99, compared against the chance as a
+                            // Range(1, 100) yields 1 to 99, compared against the chance as a
                             // percent.
                             if (random <= huntersInstinct.GetChance())
                             {

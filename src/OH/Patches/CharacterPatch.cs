@@ -26,15 +26,16 @@ namespace LorveTia.OH.Patches
         public static class CharRPCDamagePatch
         {
             /// <summary>
-            /// A single static flag shared by all characters. It is set here and read by the drop
-            /// patch.
+            /// A single static flag shared by all characters. It is set here, and the drop patch
+            /// reads it and clears it when the next prey dies.
             /// </summary>
             public static bool IsHunting;
             public static void Prefix(Character __instance, HitData hit)
             {
-                // A non-player attacker gives null here, so only players' hits can set the flag.
+                // A non-player attacker gives null here, so only players' hits can set the flag,
+                // and only the local player's, whose effect the drop patch checks.
                 var instance = hit.GetAttacker() as Player;
-                if (instance == null)
+                if (instance == null || instance != Player.m_localPlayer)
                 {
                     return;
                 }
