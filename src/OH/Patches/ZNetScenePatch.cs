@@ -17,14 +17,17 @@ internal static class ZNetScenePatch
 			// Awake can run with an empty prefab list; registration waits until prefabs exist.
 			if (prefabs != null && prefabs.Count > 0)
 			{
-				// This appends on every Awake with prefabs, so a repeated Awake adds another
-				// conversion entry.
-				__instance.GetPrefab("piece_cookingstation").GetComponent<CookingStation>().m_conversion.Add(new CookingStation.ItemConversion
+				// The station prefab is shared, so a repeated Awake adds no second conversion entry.
+				List<CookingStation.ItemConversion> conversions = __instance.GetPrefab("piece_cookingstation").GetComponent<CookingStation>().m_conversion;
+				if (!conversions.Exists(c => c.m_from == __instance.GetPrefab("BOH_RawHare_Meat").GetComponent<ItemDrop>()))
 				{
-					m_cookTime = 25f,
-					m_from = __instance.GetPrefab("BOH_RawHare_Meat").GetComponent<ItemDrop>(),
-					m_to = __instance.GetPrefab("BOH_CookedHare_Meat").GetComponent<ItemDrop>()
-				});
+					conversions.Add(new CookingStation.ItemConversion
+					{
+						m_cookTime = 25f,
+						m_from = __instance.GetPrefab("BOH_RawHare_Meat").GetComponent<ItemDrop>(),
+						m_to = __instance.GetPrefab("BOH_CookedHare_Meat").GetComponent<ItemDrop>()
+					});
+				}
 				Plugin.harePrefab = __instance.GetPrefab("Hare");
 				Plugin.sourcePrefab = __instance.GetPrefab("BOH_Hare_DarkGrey");
 				Plugin.kittenPrefab = __instance.GetPrefab("BOH_Hare_Kitten");
