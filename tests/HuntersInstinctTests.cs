@@ -61,10 +61,11 @@ namespace LorveTia.Tests
             Assert.IsType<Functions.SE_HuntersInstinct>(player.GetSEMan().GetStatusEffect("Hunters Instinct".GetStableHashCode()));
             player.EquipItem(Weapon("$item_bow", ItemDrop.ItemData.ItemType.Bow));
             Character deer = Prey("$enemy_deer");
-            deer.Damage(new HitData { m_attacker = player, m_damage = 1f });
+            Action hit = () => deer.Damage(new HitData { m_attacker = player, m_damage = 1f });
+            hit();
 
             Assert.True(CharacterPatch.CharRPCDamagePatch.IsHunting);
-            Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(deer, () => deer.Damage(new HitData { m_attacker = player, m_damage = 1f })));
+            Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(deer, hit));
             // A hunt counts for one death only: prey that dies later of anything else keeps the game's list.
             Assert.Equal(new[] { 8 }, Kill(Prey("$enemy_boar")));
         }
@@ -76,14 +77,15 @@ namespace LorveTia.Tests
             Character boar = Prey("$enemy_boar");
             Projectile projectile = new GameObject("arrow").AddComponent<Projectile>();
             projectile.m_owner = player;
+            Action hit = () => projectile.OnHit(boar.GetComponent<Collider>(), default, false, default);
             projectile.m_skill = Skills.SkillType.Clubs;
-            projectile.OnHit(boar.GetComponent<Collider>(), default, false, default);
+            hit();
             Assert.False(CharacterPatch.CharRPCDamagePatch.IsHunting);
 
             projectile.m_skill = Skills.SkillType.Spears;
-            projectile.OnHit(boar.GetComponent<Collider>(), default, false, default);
+            hit();
             Assert.True(CharacterPatch.CharRPCDamagePatch.IsHunting);
-            Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(boar, () => projectile.OnHit(boar.GetComponent<Collider>(), default, false, default)));
+            Assert.Equal(new[] { 8, 8 * Multiplier(player) }, Kill(boar, hit));
         }
 
         [Theory]
