@@ -9,7 +9,7 @@ namespace LorveTia.Patches
     /// to each SpawnSystem.
     /// </summary>
     [HarmonyPatch(typeof(SpawnSystem), nameof(SpawnSystem.UpdateSpawnList))]
-    public class SpawnSytemPatch
+    public class SpawnSystemPatch
     {
         public static void Postfix(SpawnSystem __instance)
         {
