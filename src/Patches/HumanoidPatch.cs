@@ -12,7 +12,7 @@ namespace LorveTia.Patches
         /// </summary>
         [HarmonyPostfix]
         [HarmonyPatch(typeof(Humanoid), nameof(Humanoid.CustomFixedUpdate))]
-        public static void HumanoidAwake_Postfix(Humanoid __instance)
+        public static void CustomFixedUpdate_Postfix(Humanoid __instance)
         {
             // Only tamed creatures that are not players or bosses become commandable.
             if (Player.m_localPlayer == __instance ||

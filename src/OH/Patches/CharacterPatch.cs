@@ -7,7 +7,7 @@ namespace LorveTia.OH.Patches
     {
         [HarmonyPostfix]
         [HarmonyPatch(typeof(Character), "FixedUpdate")]
-        public static void CharacterAwake_Postfix(Character __instance)
+        public static void FixedUpdate_Postfix(Character __instance)
         {
             // Runs every physics step on every character. Only tamed, non-player, non-boss
             // creatures without Growup, so no young ones, are made commandable.

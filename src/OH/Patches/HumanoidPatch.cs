@@ -7,7 +7,7 @@ namespace LorveTia.OH.Patches
     {
         [HarmonyPostfix]
         [HarmonyPatch(typeof(Humanoid), "FixedUpdate")]
-        public static void HumanoidAwake_Postfix(Humanoid __instance)
+        public static void FixedUpdate_Postfix(Humanoid __instance)
         {
             // Same rule as the Character patch, applied on Humanoid's FixedUpdate: tamed
             // non-player, non-boss adults become commandable.
