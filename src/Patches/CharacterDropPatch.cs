@@ -26,7 +26,7 @@ namespace LorveTia.Patches
             {
                 // IsHunting is set by the damage and projectile patches when a hunting weapon hits
                 // prey, and the next prey's death uses it up.
-                if (CharacterPatch.CharRPCDamagePatch.IsHunting == false || (bool)(Object)__instance.m_character == false)
+                if (CharacterPatch.CharRPCDamagePatch.IsHunting == false || !__instance.m_character)
                 {
                     return;
                 }
@@ -54,13 +54,13 @@ namespace LorveTia.Patches
 
                 // Each star doubles level scaled drops: level 1 gives 1, level 2 gives 2, level 3
                 // gives 4.
-                int levelMultiplier = (bool)(Object)__instance.m_character
-                    ? Mathf.Max(1, (int)Mathf.Pow(2f, (float)(__instance.m_character.GetLevel() - 1)))
+                int levelMultiplier = __instance.m_character
+                    ? Mathf.Max(1, (int)Mathf.Pow(2f, __instance.m_character.GetLevel() - 1))
                     : 1;
 
                 foreach (CharacterDrop.Drop drop in __instance.m_drops)
                 {
-                    if ((Object)drop.m_prefab == (Object)null)
+                    if (drop.m_prefab == null)
                     {
                         continue;
                     }
@@ -68,12 +68,12 @@ namespace LorveTia.Patches
                     float chance = drop.m_chance;
                     if (drop.m_levelMultiplier)
                     {
-                        chance *= (float)levelMultiplier;
+                        chance *= levelMultiplier;
                     }
 
                     // A failed roll drops nothing for this entry but still replaces the result
                     // with the list built so far.
-                    if ((double)UnityEngine.Random.value > (double)chance)
+                    if (UnityEngine.Random.value > chance)
                     {
                         __result = itemDrops;
                         continue;
@@ -102,19 +102,19 @@ namespace LorveTia.Patches
 
                     if (localPlayer.GetSEMan().HaveStatusEffect("Hunters Instinct"))
                     {
-                        var SE_HuntersInstinct = localPlayer.GetSEMan().GetStatusEffect("Hunters Instinct".GetStableHashCode()) as Functions.SE_HuntersInstinct;
+                        var huntersInstinct = localPlayer.GetSEMan().GetStatusEffect("Hunters Instinct".GetStableHashCode()) as Functions.SE_HuntersInstinct;
                         // Range(1, 100) yields 1 to 99, so a 20 percent setting succeeds on rolls 1
                         // to 20.
                         var chances = UnityEngine.Random.Range(1, 100);
 
                         Debug.Log("Random Chance: " + chances);
 
-                        if (chances <= SE_HuntersInstinct.GetChance())
+                        if (chances <= huntersInstinct.GetChance())
                         {
                             // Example: amount 2 with bonus 3 gives 6 plus a random fraction below
                             // 1, floored to 6.
                             int bonusAmount = Mathf.FloorToInt(amount *
-                                SE_HuntersInstinct.GetBonus() +
+                                huntersInstinct.GetBonus() +
                                 UnityEngine.Random.Range(0f, 1f));
 
                             itemDrops.Add(new KeyValuePair<GameObject, int>(drop.m_prefab, bonusAmount));
