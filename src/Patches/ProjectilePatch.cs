@@ -29,7 +29,7 @@ namespace LorveTia.Patches
             GameObject gameObject = collider ? Projectile.FindHitObject(collider) : null;
             IDestructible destructible = gameObject ? gameObject.GetComponent<IDestructible>() : null;
 
-            bool flag = false;
+            bool isValidTarget = false;
             if (destructible != null)
             {
                 // not a valid target if the projectile can't hit this destructible.
@@ -38,12 +38,12 @@ namespace LorveTia.Patches
                     return;
                 }
 
-                flag = true; // valid target it is
+                isValidTarget = true;
             }
 
             Character character = destructible as Character;
             // If the target is prey and is a valid target
-            bool isHuntAttack = character && CharacterPatch.IsPrey(character) && flag && __instance.m_owner != null && __instance.m_owner.IsPlayer();
+            bool isHuntAttack = character && CharacterPatch.IsPrey(character) && isValidTarget && __instance.m_owner != null && __instance.m_owner.IsPlayer();
             // if true, only bows, spears and knives count as a hunting weapon.
             if (isHuntAttack)
             {
