@@ -22,7 +22,7 @@ namespace LorveTia.Functions
             // The chance is floored for display, so 12.7 shows as "12%".
             m_tooltip =
                 "An Armor made of hares fur which gives an ability to its wearer.\n " + "\n" +
-                $"<color=orange>{(Mathf.FloorToInt(m_chance))}%</color> chance to obtain <color=orange>{(int)m_bonus}x</color> more loot when hunting wild animals using <color=orange>Hunting Weapons</color>." + "\n" +
+                $"<color=orange>{Mathf.FloorToInt(m_chance)}%</color> chance to obtain <color=orange>{m_bonus}x</color> more loot when hunting wild animals using <color=orange>Hunting Weapons</color>." + "\n" +
                 " \n" +
                 "<color=orange>Resistant</color> VS <color=orange>Cold</color>";
         }
@@ -32,7 +32,7 @@ namespace LorveTia.Functions
             m_chance = chance;
             m_tooltip =
                 "An Armor made of hares fur which gives an ability to its wearer.\n " + "\n" +
-                $"<color=orange>{(Mathf.FloorToInt(m_chance))}%</color> chance to obtain <color=orange>{(int)m_bonus}x</color> more loot when hunting wild animals using <color=orange>Hunting Weapons</color>." + "\n" +
+                $"<color=orange>{Mathf.FloorToInt(m_chance)}%</color> chance to obtain <color=orange>{m_bonus}x</color> more loot when hunting wild animals using <color=orange>Hunting Weapons</color>." + "\n" +
                 " \n" +
                 "<color=orange>Resistant</color> VS <color=orange>Cold</color>";
         }
@@ -42,7 +42,7 @@ namespace LorveTia.Functions
             m_bonus = bonus;
             m_tooltip =
                 "An Armor made of hares fur which gives an ability to its wearer.\n " + "\n" +
-                $"<color=orange>{(Mathf.FloorToInt(m_chance))}%</color> chance to obtain <color=orange>{(int)m_bonus}x</color> more loot when hunting wild animals using <color=orange>Hunting Weapons</color>." + "\n" +
+                $"<color=orange>{Mathf.FloorToInt(m_chance)}%</color> chance to obtain <color=orange>{m_bonus}x</color> more loot when hunting wild animals using <color=orange>Hunting Weapons</color>." + "\n" +
                 " \n" +
                 "<color=orange>Resistant</color> VS <color=orange>Cold</color>";
         }
