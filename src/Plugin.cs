@@ -25,7 +25,7 @@ namespace LorveTia
         public const string modLink = "https://mods.example/package/LorveTia/";
 
         // Config
-        private static string configFileName = "" + modGUID + ".cfg";
+        private static string configFileName = modGUID + ".cfg";
         private static string configFileFullPath = Paths.ConfigPath + Path.DirectorySeparatorChar + configFileName;
 
         // Logger
@@ -83,15 +83,15 @@ namespace LorveTia
             // Watches only this mod's file name in the config folder, so edits to other configs do
             // not trigger a reload.
             // Kept in a field: a watcher that nothing holds is collected and stops raising events.
-            FileSystemWatcher FileSystemWatcher = _configWatcher = new FileSystemWatcher(Paths.ConfigPath, configFileName);
-            FileSystemWatcher.Changed += OnConfigChanged;
-            FileSystemWatcher.Created += OnConfigChanged;
-            FileSystemWatcher.Renamed += OnConfigChanged;
-            FileSystemWatcher.IncludeSubdirectories = true;
+            _configWatcher = new FileSystemWatcher(Paths.ConfigPath, configFileName);
+            _configWatcher.Changed += OnConfigChanged;
+            _configWatcher.Created += OnConfigChanged;
+            _configWatcher.Renamed += OnConfigChanged;
+            _configWatcher.IncludeSubdirectories = true;
             // Marshals the watcher events onto the main thread, so Config.Reload and the
             // SettingChanged handlers do not run on a file system thread.
-            FileSystemWatcher.SynchronizingObject = ThreadingHelper.SynchronizingObject;
-            FileSystemWatcher.EnableRaisingEvents = true;
+            _configWatcher.SynchronizingObject = ThreadingHelper.SynchronizingObject;
+            _configWatcher.EnableRaisingEvents = true;
         }
 
         private void OnConfigChanged(object sender, FileSystemEventArgs e)
