@@ -36,12 +36,13 @@ namespace LorveTia.Patches
                 .GetComponent<CookingStation>();
 
             // Runs on every ZNetScene Awake; the shared station prefab gets the conversion once.
-            if (!cookingstation.m_conversion.Exists(c => c.m_from == PrefabSetup._rawHareMeat.GetComponent<ItemDrop>()))
+            ItemDrop rawHareMeat = PrefabSetup._rawHareMeat.GetComponent<ItemDrop>();
+            if (!cookingstation.m_conversion.Exists(c => c.m_from == rawHareMeat))
             {
                 cookingstation.m_conversion.Add(new CookingStation.ItemConversion
                 {
                     m_cookTime = 25.0f,
-                    m_from = PrefabSetup._rawHareMeat.GetComponent<ItemDrop>(),
+                    m_from = rawHareMeat,
                     m_to = PrefabSetup._cookedHareMeat.GetComponent<ItemDrop>()
                 });
             }

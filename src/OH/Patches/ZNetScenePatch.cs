@@ -19,12 +19,13 @@ internal static class ZNetScenePatch
 			{
 				// The station prefab is shared, so a repeated Awake adds no second conversion entry.
 				List<CookingStation.ItemConversion> conversions = __instance.GetPrefab("piece_cookingstation").GetComponent<CookingStation>().m_conversion;
-				if (!conversions.Exists(c => c.m_from == __instance.GetPrefab("BOH_RawHare_Meat").GetComponent<ItemDrop>()))
+				ItemDrop rawHareMeat = __instance.GetPrefab("BOH_RawHare_Meat").GetComponent<ItemDrop>();
+				if (!conversions.Exists(c => c.m_from == rawHareMeat))
 				{
 					conversions.Add(new CookingStation.ItemConversion
 					{
 						m_cookTime = 25f,
-						m_from = __instance.GetPrefab("BOH_RawHare_Meat").GetComponent<ItemDrop>(),
+						m_from = rawHareMeat,
 						m_to = __instance.GetPrefab("BOH_CookedHare_Meat").GetComponent<ItemDrop>()
 					});
 				}
